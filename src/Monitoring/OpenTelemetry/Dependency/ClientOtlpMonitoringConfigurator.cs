@@ -1,5 +1,4 @@
 using Jalvavik.Monitoring.Dependency;
-using Jalvavik.Monitoring.OpenTelemetry.Dependency;
 
 namespace Jalvavik.Monitoring.OpenTelemetry.Dependency
 {
