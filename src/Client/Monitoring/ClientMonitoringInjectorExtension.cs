@@ -59,7 +59,7 @@ namespace Jalvavik.Client.Monitoring
             var options = host.Services.GetRequiredService<IOptions<MonitoringServiceOptions>>();
             // The delegate given to AddMonitoring runs again when options are resolved here, so it
             // must produce the same setup each time.
-            options!.Value.ConfigureForBuiltServices(host.Services);
+            options.Value.ConfigureForBuiltServices(host.Services);
 
             return host;
         }
