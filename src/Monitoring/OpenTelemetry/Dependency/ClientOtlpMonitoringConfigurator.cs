@@ -13,7 +13,7 @@ namespace Jalvavik.Monitoring.OpenTelemetry.Dependency
         /// </summary>
         /// <param name="options">The instance of <see cref="MonitoringServiceOptions"/> that is used to configure Monitoring service</param>
         /// <param name="otlpOptions">The options of <see cref="OtlpMonitoringSink"/> to configure exporter behavior.</param>
-        /// <returns>Returns the same instace of <paramref name="options"/>.</returns>
+        /// <returns>Returns the same instance of <paramref name="options"/>.</returns>
         public static MonitoringServiceOptions AddOtlpMonitoringSink(this MonitoringServiceOptions options, MonitoringOtlpSinkOptions otlpOptions)
         {
             // A new sink is created on every call, so calling this twice registers two OTLP sinks
